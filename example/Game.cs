@@ -79,6 +79,8 @@ public static class Game
         oxygenBar.AddComponent<oxygen>().slider = oxygenBar.AddComponent<Slider>();
     }
 
+    public static int Food => Engine.objects.Count(o => o.name == "food(Clone)");
+
     public static T Find<T>() => Engine.objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
 
     // Runs frames for the given seconds with these keys held.
@@ -133,6 +135,6 @@ public static class Game
             $"game: player=({player.position.x:F2},{player.position.y:F2}) turned={player.eulerAngles.y:F0} " +
             $"anim={Find<Animator>().played} holding={pickup.holdingFood} health={Find<healthbar>().value:F0} " +
             $"hunger={Find<hunger>().value:F0} oxygen={Find<oxygen>().value:F0} bag={Find<Renderer>().enabled} " +
-            $"camera=({camera.x:F2},{camera.y:F2}) food={Engine.objects.Count(o => o.name == "food(Clone)")}");
+            $"camera=({camera.x:F2},{camera.y:F2}) food={Food}");
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -23,7 +22,6 @@ public class JobTests
     }
 
     static Transform Player => GameObject.Find("player").transform;
-    static int Food => Engine.objects.Count(o => o.name == "food(Clone)");
 
     [Fact]
     public void Screens()
@@ -82,12 +80,12 @@ public class JobTests
     {
         Open(1);
         Do("wait 0.1");
-        Assert.Equal(1, Food);
+        Assert.Equal(1, Game.Food);
         Object.Destroy(GameObject.Find("food(Clone)"));
         Engine.Frame();
-        Assert.Equal(0, Food);
+        Assert.Equal(0, Game.Food);
         Engine.Frame();
-        Assert.Equal(1, Food);
+        Assert.Equal(1, Game.Food);
     }
 
     [Fact]
@@ -96,7 +94,7 @@ public class JobTests
         Open(1);
         Do("wait 0.02", "right 0.4", "e");
         Assert.True(pickup.holdingFood);
-        Assert.Equal(0, Food);
+        Assert.Equal(0, Game.Food);
     }
 
     [Fact]
