@@ -1,5 +1,4 @@
 using UnityEngine;//this file tracks the camera to follow the player
-using UnityEngine;
 
 /// <summary>
 /// Moves the camera to the player's x and y every frame, keeping the camera's own z so it stays at
