@@ -30,9 +30,9 @@ public class oxygen : MonoBehaviour
         if (lungs.ispumped == true)
         {
             value += 100;
-            if (value > 1000f)
+            if (value > maxoxygen)
             {
-                value = 1000;
+                value = maxoxygen;
             }
         }
 
